@@ -78,8 +78,7 @@ namespace LordeTix.Batchpad.belrorel
                         Processor.RaiseProcessEvent(BatchProcessor.EventType.TaskStart, "", "belrorelSendMessage", belrorelPortalUrl, belrorelLicenseNumber, IgnoreError);
                         SystemMessage damSendMessage = new SystemMessage(belrorelPortalUrl, belrorelLicenseNumber, Processor, IgnoreError);
                         Result = damSendMessage.SendMessage();
-                        // Holds the text the hub returned, or an empty string when nothing came
-                        // back before SendMessage returned.
+                        // Holds the text the hub returned, or an empty string on success.
                         Processor.Variables["{@belrorelResult}"] = damSendMessage.Result;
                         break;
                     case "belrorelGetAccessLink":

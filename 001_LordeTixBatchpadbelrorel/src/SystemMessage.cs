@@ -80,7 +80,7 @@ namespace LordeTix.Batchpad.belrorel
                 // caught below.
                 connection.Start().Wait();
 
-                // The continuation runs after the hub call completes and is not awaited here. A
+                // The continuation runs after the hub call completes and is waited for here. A
                 // non-empty reply means failure, and it sets _belrorelResult and the captured
                 // Result.
                 chatHubProxy.Invoke<string>(_belrorelMessageMethod, _belrorelLoginLicenseNumber, _belrorelMessageSendTo, _belrorelMessageText, _belrorelMessageLink)
@@ -91,9 +91,8 @@ namespace LordeTix.Batchpad.belrorel
                            _belrorelResult = t.Result;
                            Result = false;
                        }
-                   });
-                // The value returned here may still be true because the continuation above may not
-                // have run yet.
+                   }).Wait();
+                connection.Stop();
                 return Result;
             }
             catch (Exception ex)
