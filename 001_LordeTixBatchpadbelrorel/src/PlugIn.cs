@@ -38,15 +38,14 @@ namespace LordeTix.Batchpad.belrorel
                 string damInfo = "";
                 string damAuthLink = "";
                 // The value of this variable names the job variable that receives the access link;
-                // any earlier value under that name is removed first, so the later Add does not
-                // throw on a duplicate key.
+                // any earlier value under that name is removed first.
                 if (Processor.Variables.ContainsKey("{@belrorelAccessLinkResult}"))
                 {
                     damInfo = Processor.Variables["{@belrorelAccessLinkResult}"].ToString();
                     if (Processor.Variables.ContainsKey(damInfo)) { Processor.Variables.Remove(damInfo); }
                 }
                 // Same pattern as the access link: this value names the target variable for the
-                // sign-in link, cleared in advance for the Add below.
+                // sign-in link, cleared in advance.
                 if (Processor.Variables.ContainsKey("{@belrorelAuthLinkResult}"))
                 {
                     damAuthLink = Processor.Variables["{@belrorelAuthLinkResult}"].ToString();
@@ -89,7 +88,7 @@ namespace LordeTix.Batchpad.belrorel
                             Result = true;
                             // If no target variable was named, damInfo is empty, and the link is
                             // stored under an empty key.
-                            Processor.Variables.Add(damInfo, damAccessLink.ResultLink);
+                            Processor.Variables[damInfo] = damAccessLink.ResultLink;
                         }
                         break;
                     case "belrorelGetAuthLink":
@@ -98,7 +97,7 @@ namespace LordeTix.Batchpad.belrorel
                         if (damAuthLink2.GetAuthLink())
                         {
                             Result = true;
-                            Processor.Variables.Add(damAuthLink, damAuthLink2.ResultLink);
+                            Processor.Variables[damAuthLink] = damAuthLink2.ResultLink;
                         }
                         break;
                 }
@@ -106,8 +105,8 @@ namespace LordeTix.Batchpad.belrorel
             }
             catch (Exception ex)
             {
-                // Any exception, including one from a helper or from Add, is reported under the
-                // plugin name and turned into a false result.
+                // Any exception, including one from a helper, is reported under the plugin name and
+                // turned into a false result.
                 Processor.RaiseProcessEvent(BatchProcessor.EventType.ErrorMessage, ex.Message, "belrorelPlugin", "", "", IgnoreError);
                 return false;
             }

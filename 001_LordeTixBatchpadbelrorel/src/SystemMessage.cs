@@ -73,26 +73,27 @@ namespace LordeTix.Batchpad.belrorel
                 {
                     _belrorelMessageMethod = "addNewSystemMessage";
                 }
-                var connection = new HubConnection(_belrorelLoginPortalUrl);
-                IHubProxy chatHubProxy = connection.CreateHubProxy("chathub");
+                using (var connection = new HubConnection(_belrorelLoginPortalUrl))
+                {
+                    IHubProxy chatHubProxy = connection.CreateHubProxy("chathub");
 
-                // Blocks until the connection is open; a failure surfaces as an exception and is
-                // caught below.
-                connection.Start().Wait();
+                    // Blocks until the connection is open; a failure surfaces as an exception and is
+                    // caught below.
+                    connection.Start().Wait();
 
-                // The continuation runs after the hub call completes and is waited for here. A
-                // non-empty reply means failure, and it sets _belrorelResult and the captured
-                // Result.
-                chatHubProxy.Invoke<string>(_belrorelMessageMethod, _belrorelLoginLicenseNumber, _belrorelMessageSendTo, _belrorelMessageText, _belrorelMessageLink)
-                   .ContinueWith(t =>
-                   {
-                       if (!String.IsNullOrEmpty(t.Result))
+                    // The continuation runs after the hub call completes and is waited for here. A
+                    // non-empty reply means failure, and it sets _belrorelResult and the captured
+                    // Result.
+                    chatHubProxy.Invoke<string>(_belrorelMessageMethod, _belrorelLoginLicenseNumber, _belrorelMessageSendTo, _belrorelMessageText, _belrorelMessageLink)
+                       .ContinueWith(t =>
                        {
-                           _belrorelResult = t.Result;
-                           Result = false;
-                       }
-                   }).Wait();
-                connection.Stop();
+                           if (!String.IsNullOrEmpty(t.Result))
+                           {
+                               _belrorelResult = t.Result;
+                               Result = false;
+                           }
+                       }).Wait();
+                }
                 return Result;
             }
             catch (Exception ex)
