@@ -35,21 +35,21 @@ namespace LordeTix.Batchpad.belrorel
                 string belrorelLicenseNumber = string.Empty;
                 string belrorelUser = string.Empty;
                 string belrorelPassword = string.Empty;
-                string damInfo = "";
-                string damAuthLink = "";
+                string damAccessLinkVariable = "";
+                string damAuthLinkVariable = "";
                 // The value of this variable names the job variable that receives the access link;
                 // any earlier value under that name is removed first.
                 if (Processor.Variables.ContainsKey("{@belrorelAccessLinkResult}"))
                 {
-                    damInfo = Processor.Variables["{@belrorelAccessLinkResult}"].ToString();
-                    if (Processor.Variables.ContainsKey(damInfo)) { Processor.Variables.Remove(damInfo); }
+                    damAccessLinkVariable = Processor.Variables["{@belrorelAccessLinkResult}"].ToString();
+                    if (Processor.Variables.ContainsKey(damAccessLinkVariable)) { Processor.Variables.Remove(damAccessLinkVariable); }
                 }
                 // Same pattern as the access link: this value names the target variable for the
                 // sign-in link, cleared in advance.
                 if (Processor.Variables.ContainsKey("{@belrorelAuthLinkResult}"))
                 {
-                    damAuthLink = Processor.Variables["{@belrorelAuthLinkResult}"].ToString();
-                    if (Processor.Variables.ContainsKey(damAuthLink)) { Processor.Variables.Remove(damAuthLink); }
+                    damAuthLinkVariable = Processor.Variables["{@belrorelAuthLinkResult}"].ToString();
+                    if (Processor.Variables.ContainsKey(damAuthLinkVariable)) { Processor.Variables.Remove(damAuthLinkVariable); }
                 }
                 // Settings that are absent stay empty strings rather than null, so the helpers
                 // always receive non-null values.
@@ -86,18 +86,18 @@ namespace LordeTix.Batchpad.belrorel
                         if (damAccessLink.GetAccessLink())
                         {
                             Result = true;
-                            // If no target variable was named, damInfo is empty, and the link is
-                            // stored under an empty key.
-                            Processor.Variables[damInfo] = damAccessLink.ResultLink;
+                            // If no target variable was named, damAccessLinkVariable is empty, and the
+                            // link is stored under an empty key.
+                            Processor.Variables[damAccessLinkVariable] = damAccessLink.ResultLink;
                         }
                         break;
                     case "belrorelGetAuthLink":
                         Processor.RaiseProcessEvent(BatchProcessor.EventType.TaskStart, "", "belrorelGetAuthLink", belrorelPortalUrl, belrorelLicenseNumber, IgnoreError);
-                        AuthLink damAuthLink2 = new AuthLink(belrorelPortalUrl, belrorelLicenseNumber, belrorelUser, belrorelPassword, Processor, IgnoreError);
-                        if (damAuthLink2.GetAuthLink())
+                        AuthLink damAuthLink = new AuthLink(belrorelPortalUrl, belrorelLicenseNumber, belrorelUser, belrorelPassword, Processor, IgnoreError);
+                        if (damAuthLink.GetAuthLink())
                         {
                             Result = true;
-                            Processor.Variables[damAuthLink] = damAuthLink2.ResultLink;
+                            Processor.Variables[damAuthLinkVariable] = damAuthLink.ResultLink;
                         }
                         break;
                 }
