@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using LordeTix.Common.BatchProcessorPlugIn;
 using LordeTix.Common;
 
-
-
 namespace LordeTix.Batchpad.belrorel
 {
     /// <summary>
@@ -13,14 +11,6 @@ namespace LordeTix.Batchpad.belrorel
     /// </summary>
     public class PlugIn : BatchProcessorPluginInterface
     {
-
-
-
-
-
-
-
-
         public PlugIn()
         {
         }
